@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides its object a set number of seconds after each enable.
+/// </summary>
+public class UgasiSeNaVreme : MonoBehaviour {
+
+    public float vreme;
+
+    private void OnEnable() {
+        // Each enable schedules a new call; disabling the object does not cancel the pending one.
+        Invoke("UgasiSe", vreme);
+    }
+
+    void UgasiSe() {
+        gameObject.SetActive(false);
+    }
+
+}
