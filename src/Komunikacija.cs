@@ -72,8 +72,6 @@ public class Komunikacija : MonoBehaviour {
 		} else {
 			Otkljucano=false;
 		}
-		PlayerPrefs.SetString ("kupljeno","aaa");
-		Otkljucano = true;
 	}
 
 	IEnumerator reklameUlaz (){

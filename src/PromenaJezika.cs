@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class PromenaJezika : MonoBehaviour
 {
-    public xmlParser JezikSkripta;
+    public uniqueLocalization JezikSkripta;
 
     private String[] ImenaLok = { "Engleski", "Francuski", "Spanski", "Ruski", "Nemacki",
     "Portugalski", "Arapski", "Holandski", "Srpski", "Hrvatski",

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class WatchVideoDijalog : MonoBehaviour {
     private string rez;
     public Camera HUDCamera;
-    public ZvuciSve pustiZvuk;
+    public KontrolaZvuka pustiZvuk;
     public static bool Rate = false;
 
     void Start () {}

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class WatchedVideoDijalog : MonoBehaviour {
     private string rez;
     public Camera HUDCamera;
-    public ZvuciSve pustiZvuk;
+    public KontrolaZvuka pustiZvuk;
     public static bool Rate = false;
 
     void Start () {}

@@ -16,8 +16,8 @@ public class glavniEkran : MonoBehaviour
     public GameObject buyEkran;
     public GameObject zakljucanoKlupko;
     public GameObject zakljucanaIgra;
-    public xmlParser xml;
-    public ZvuciSve kontrolaZvuka;
+    public uniqueLocalization xml;
+    public KontrolaZvuka kontrolaZvuka;
     public GameObject splash;
     public Animator MackaAnim;
     public GameObject[] Pokloni;
@@ -1282,6 +1282,8 @@ public class glavniEkran : MonoBehaviour
             CelaMacka.position = new Vector3(0f, 0.2f, 0f);
         }
         trenutnaSoba = sobiche;
+        KontrolaMacke.GlavnaSoba = sobiche == 0;
+        KontrolaMacke.DaLiJeUDressUPSoba = (sobiche > 8 && sobiche < 13) || sobiche == 2;
         // While the tutorial is unfinished, room switches drive the tutorial steps. Once
         // krajTutorijala is set, the next switch saves the "tutorijal" key and ends the tutorial.
         if (!PlayerPrefs.HasKey("tutorijal"))
@@ -1787,6 +1789,8 @@ public class glavniEkran : MonoBehaviour
         SobePozadine[0].SetActive(true);
         SobeDugmiciEkrani[0].SetActive(true);
         prethodnaSoba = 0;
+        KontrolaMacke.GlavnaSoba = true;
+        KontrolaMacke.DaLiJeUDressUPSoba = false;
         PodesiDugmice();
         int DressUp = 40;
         // These energies are written before PodesiEnergijePrviPut is sent. That receiver may read

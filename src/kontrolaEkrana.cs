@@ -28,6 +28,7 @@ public class kontrolaEkrana : MonoBehaviour
                 ekrani[i].SetActive(false);
             }
             ekrani[arg - 1].SetActive(true);
+            KontrolaMacke.AktivanSettingsEkran = arg == 7;
         }
         else
         {

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class miniGamesEkran : MonoBehaviour
 {
-    public ZvuciSve ctrlZvuka;
+    public KontrolaZvuka ctrlZvuka;
     public Camera HudCamera;
     float Vreme;
     public Transform HolderSlider;
