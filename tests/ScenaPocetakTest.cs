@@ -1,0 +1,16 @@
+using UnityEngine;
+using Xunit;
+
+public class ScenaPocetakTest : ScenaTest
+{
+    [Fact]
+    public void PrviPocetakOtvaraHolISaveOdTutorijala()
+    {
+        Izvrsi("wait 0.1");
+        Assert.True(Aktivan("GlavniEkran"));
+        Assert.False(Aktivan("Splash"));
+        Assert.True(Aktivan("Hint0"));
+        Assert.True(Zvuk(5).isPlaying);
+        Assert.Equal(1f, AudioListener.volume);
+    }
+}
