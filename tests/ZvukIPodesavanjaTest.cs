@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+public class ZvukIPodesavanjaTest : ScenaTest
+{
+    [Fact]
+    public void ZvukSeGasiIPaliIPamti()
+    {
+        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap DugmmeSound");
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.True(Aktivan("IkonicaOff"));
+        PonovoPokreni();
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.True(Aktivan("IkonicaOff"));
+        Izvrsi("tap DugmmeSound");
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.False(Aktivan("IkonicaOff"));
+        PonovoPokreni();
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.False(Aktivan("IkonicaOff"));
+    }
+
+    [Fact]
+    public void PodesavanjaSeOtvarajuIEscapeZatvara()
+    {
+        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap DugmeSettings");
+        Assert.True(Aktivan("SettingsEkran"));
+        Assert.False(Aktivan("GlavniEkran"));
+        Izvrsi("key Escape");
+        Assert.False(Aktivan("SettingsEkran"));
+        Assert.True(Aktivan("GlavniEkran"));
+        Assert.Empty(Debug.Greske);
+    }
+}
