@@ -5,12 +5,9 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api {
 
-	/// <summary>SDK entry point; Initialize only remembers the app id.</summary>
+	/// <summary>SDK entry point; Initialize has nothing to set up.</summary>
 	public static class MobileAds {
-		public static string AppId { get; private set; }
-
 		public static void Initialize(string appId) {
-			AppId = appId;
 		}
 	}
 
@@ -42,37 +39,25 @@ namespace GoogleMobileAds.Api {
 	public class AdLoader {
 		private static readonly Queue<UnifiedNativeAd> reklame = new Queue<UnifiedNativeAd>();
 
-		public string AdUnitId { get; private set; }
-
 		public event EventHandler<UnifiedNativeAdEventArgs> OnUnifiedNativeAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-		private AdLoader(string adUnitId) {
-			AdUnitId = adUnitId;
+		private AdLoader() {
 		}
 
 		/// <summary>Host side, used by the start: queues one ad for the next LoadAd of any loader.</summary>
 		public static void QueueAd(string headline, string body, string callToAction) {
-			lock (reklame) {
-				reklame.Enqueue(new UnifiedNativeAd(headline, body, callToAction));
-			}
+			reklame.Enqueue(new UnifiedNativeAd(headline, body, callToAction));
 		}
 
 		/// <summary>Host side: drops every queued ad that no loader has taken yet.</summary>
 		public static void ClearQueuedAds() {
-			lock (reklame) {
-				reklame.Clear();
-			}
+			reklame.Clear();
 		}
 
 		public void LoadAd(AdRequest request) {
-			UnifiedNativeAd ad = null;
-			lock (reklame) {
-				if (reklame.Count > 0) {
-					ad = reklame.Dequeue();
-				}
-			}
-			if (ad != null) {
+			if (reklame.Count > 0) {
+				UnifiedNativeAd ad = reklame.Dequeue();
 				EventHandler<UnifiedNativeAdEventArgs> h = OnUnifiedNativeAdLoaded;
 				if (h != null) h(this, new UnifiedNativeAdEventArgs { nativeAd = ad });
 			} else {
@@ -82,10 +67,7 @@ namespace GoogleMobileAds.Api {
 		}
 
 		public class Builder {
-			private readonly string adUnitId;
-
 			public Builder(string adUnitId) {
-				this.adUnitId = adUnitId;
 			}
 
 			public Builder ForUnifiedNativeAd() {
@@ -93,7 +75,7 @@ namespace GoogleMobileAds.Api {
 			}
 
 			public AdLoader Build() {
-				return new AdLoader(adUnitId);
+				return new AdLoader();
 			}
 		}
 	}

@@ -15,7 +15,7 @@ public abstract class ScenaTest
     protected ScenaTest()
     {
         Debug.Tiho = true;
-        PlayerPrefs.Fajl = Path.Combine(Path.GetTempPath(), "PlayerPrefs-testovi.txt");
+        PlayerPrefs.Fajl = Path.Combine(Path.GetTempPath(), "PlayerPrefs-testovi-" + Environment.ProcessId + ".txt");
         File.Delete(PlayerPrefs.Fajl);
         Domacin.Pokreni();
     }
