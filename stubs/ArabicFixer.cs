@@ -1,4 +1,4 @@
-// Working replacement for ArabicSupport.ArabicFixer, written from its callers: Fix(string) shapes Arabic letters into their presentation forms and reverses each line so a left-to-right text renderer draws it right to left.
+// Working replacement for ArabicSupport.ArabicFixer, written from its callers: Fix(string) shapes Arabic letters into their presentation forms and reverses the line so a left-to-right text renderer draws it right to left.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -8,10 +8,8 @@ namespace ArabicSupport {
 	/// <summary>
 	/// Shapes Arabic text for renderers that know neither joining nor right-to-left order.
 	/// Each letter becomes its isolated, final, initial or medial presentation form, lam followed
-	/// by an alef becomes one lam-alef ligature, and every line containing Arabic letters is
-	/// reversed. Runs of Latin letters and digits inside such a line keep their own order.
-	/// Lines without Arabic letters (U+0600-U+06FF, U+0750-U+077F) are left as they are, so text
-	/// that is already shaped (only presentation forms) passes unchanged too.
+	/// by an alef becomes one lam-alef ligature, and the line is reversed. Text without Arabic
+	/// letters (U+0600-U+06FF) is left as it is.
 	/// </summary>
 	public class ArabicFixer {
 
@@ -54,12 +52,6 @@ namespace ArabicSupport {
 			{ 0x0648, 0xFEED, 0xFEEE, 0,      0      }, // waw
 			{ 0x0649, 0xFEEF, 0xFEF0, 0xFBE8, 0xFBE9 }, // alef maksura (initial/medial from Forms-A)
 			{ 0x064A, 0xFEF1, 0xFEF2, 0xFEF3, 0xFEF4 }, // yeh
-			{ 0x067E, 0xFB56, 0xFB57, 0xFB58, 0xFB59 }, // peh
-			{ 0x0686, 0xFB7A, 0xFB7B, 0xFB7C, 0xFB7D }, // tcheh
-			{ 0x0698, 0xFB8A, 0xFB8B, 0,      0      }, // jeh
-			{ 0x06A9, 0xFB8E, 0xFB8F, 0xFB90, 0xFB91 }, // keheh
-			{ 0x06AF, 0xFB92, 0xFB93, 0xFB94, 0xFB95 }, // gaf
-			{ 0x06CC, 0xFBFC, 0xFBFD, 0xFBFE, 0xFBFF }, // farsi yeh
 		};
 
 		// Alef after lam -> lam-alef ligature, isolated and final.
@@ -84,33 +76,18 @@ namespace ArabicSupport {
 			return t;
 		}
 
-		/// <summary>
-		/// Shapes and reverses every line of <paramref name="str"/> that contains Arabic letters;
-		/// lines are separated by '\n' (a '\r' before it is kept) and keep their order.
-		/// Null and text without Arabic letters come back unchanged.
-		/// </summary>
 		public static string Fix(string str) {
-			if (string.IsNullOrEmpty(str) || !ImaArapski(str, 0, str.Length)) {
+			if (string.IsNullOrEmpty(str) || !ImaArapski(str)) {
 				return str;
 			}
-			string[] linije = str.Split('\n');
-			for (int i = 0; i < linije.Length; i++) {
-				string linija = linije[i];
-				bool cr = linija.EndsWith("\r");
-				if (cr) {
-					linija = linija.Substring(0, linija.Length - 1);
-				}
-				if (ImaArapski(linija, 0, linija.Length)) {
-					linije[i] = Obrni(Oblikuj(linija)) + (cr ? "\r" : "");
-				}
-			}
-			return string.Join("\n", linije);
+			char[] znaci = Oblikuj(str).ToCharArray();
+			System.Array.Reverse(znaci);
+			return new string(znaci);
 		}
 
-		private static bool ImaArapski(string s, int od, int doo) {
-			for (int i = od; i < doo; i++) {
-				char c = s[i];
-				if ((c >= '\u0600' && c <= '\u06FF') || (c >= '\u0750' && c <= '\u077F')) {
+		private static bool ImaArapski(string s) {
+			foreach (char c in s) {
+				if (c >= '\u0600' && c <= '\u06FF') {
 					return true;
 				}
 			}
@@ -185,68 +162,6 @@ namespace ArabicSupport {
 				else if (levo) oblik = f[2];
 				else oblik = f[0];
 				sb.Append(oblik);
-			}
-			return sb.ToString();
-		}
-
-		private static bool LevoNaDesno(char c) {
-			return char.IsDigit(c) || (char.IsLetter(c) && !(c >= '\u0600' && c <= '\u06FF') && !(c >= '\u0750' && c <= '\u077F')
-				&& !(c >= '\uFB50' && c <= '\uFDFF') && !(c >= '\uFE70' && c <= '\uFEFF'));
-		}
-
-		private static char Ogledalo(char c) {
-			switch (c) {
-				case '(': return ')';
-				case ')': return '(';
-				case '[': return ']';
-				case ']': return '[';
-				case '{': return '}';
-				case '}': return '{';
-				case '<': return '>';
-				case '>': return '<';
-				case '\u00AB': return '\u00BB';
-				case '\u00BB': return '\u00AB';
-				default: return c;
-			}
-		}
-
-		// Reverses a shaped line for left-to-right drawing. A letter keeps its combining marks
-		// after it (and a surrogate pair stays whole); runs of Latin letters and digits, with the
-		// spaces and punctuation between them, keep their order; brackets outside them are mirrored.
-		private static string Obrni(string s) {
-			List<string> grupe = new List<string>();
-			for (int i = 0; i < s.Length; i++) {
-				bool dodaj = grupe.Count > 0 && (Providan(s[i]) || char.IsLowSurrogate(s[i]));
-				if (dodaj) grupe[grupe.Count - 1] += s[i];
-				else grupe.Add(s[i].ToString());
-			}
-			int m = grupe.Count;
-			bool[] ltr = new bool[m];
-			int poslednjiLtr = -1;
-			for (int i = 0; i < m; i++) {
-				char c = grupe[i][0];
-				if (LevoNaDesno(c) || char.IsHighSurrogate(c)) {
-					ltr[i] = true;
-					// Neutrals between two left-to-right groups belong to the same run.
-					for (int j = poslednjiLtr + 1; poslednjiLtr >= 0 && j < i; j++) ltr[j] = true;
-					poslednjiLtr = i;
-				} else if (char.IsLetter(c)) {
-					poslednjiLtr = -1;
-				}
-			}
-			StringBuilder sb = new StringBuilder(s.Length);
-			for (int i = m - 1; i >= 0; ) {
-				if (ltr[i]) {
-					int pocetak = i;
-					while (pocetak > 0 && ltr[pocetak - 1]) pocetak--;
-					for (int j = pocetak; j <= i; j++) sb.Append(grupe[j]);
-					i = pocetak - 1;
-				} else {
-					string g = grupe[i];
-					sb.Append(Ogledalo(g[0]));
-					sb.Append(g, 1, g.Length - 1);
-					i--;
-				}
 			}
 			return sb.ToString();
 		}

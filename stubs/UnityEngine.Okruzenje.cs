@@ -98,7 +98,6 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Behaviour {
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
 		public float nearClipPlane = 0.3f;
 
@@ -139,9 +138,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Transform transform;
-		public Collider collider;
-		public float distance;
-		public Vector3 point;
 	}
 
 	public static class Physics {
@@ -174,9 +170,6 @@ namespace UnityEngine {
 				if (pogodak && ulaz < najblize) {
 					najblize = ulaz;
 					hitInfo.transform = go.transform;
-					hitInfo.collider = b;
-					hitInfo.distance = ulaz;
-					hitInfo.point = ray.origin + ray.direction * ulaz;
 				}
 			}
 			return hitInfo.transform != null;
@@ -269,7 +262,7 @@ namespace UnityEngine {
 	}
 
 	public class TextAsset : Object {
-		public string text { get; private set; }
+		string text;
 		public TextAsset(string text) { this.text = text; }
 		public override string ToString() { return text; }
 	}
@@ -285,7 +278,6 @@ namespace UnityEngine {
 				Console.WriteLine(message);
 			}
 		}
-		public static void LogWarning(object message) { Log("Warning: " + message); }
 		public static void LogError(object message) {
 			Greske.Add(Convert.ToString(message));
 			Log("Error: " + message);

@@ -65,13 +65,12 @@ namespace UnityEngine {
 	public class Animator : Behaviour {
 		Dictionary<string, int> brojevi = new Dictionary<string, int>();
 		Dictionary<string, bool> zastavice = new Dictionary<string, bool>();
-		public bool Reprodukcija; // host: between StartPlayback and StopPlayback
 		public void SetInteger(string name, int value) { brojevi[name] = value; }
 		public int GetInteger(string name) { int v; return brojevi.TryGetValue(name, out v) ? v : 0; }
 		public void SetBool(string name, bool value) { zastavice[name] = value; }
 		public bool GetBool(string name) { bool v; return zastavice.TryGetValue(name, out v) && v; }
-		public void StartPlayback() { Reprodukcija = true; }
-		public void StopPlayback() { Reprodukcija = false; }
+		public void StartPlayback() { }
+		public void StopPlayback() { }
 	}
 
 	public class AnimationState {
@@ -80,7 +79,6 @@ namespace UnityEngine {
 
 	public class Animation : Behaviour {
 		Dictionary<string, AnimationState> stanja = new Dictionary<string, AnimationState>();
-		public string Pustena; // host: the last clip played
 		public AnimationState this[string name] {
 			get {
 				AnimationState s;
@@ -91,7 +89,6 @@ namespace UnityEngine {
 			}
 		}
 		public bool Play(string animation) {
-			Pustena = animation;
 			return true;
 		}
 	}

@@ -176,7 +176,6 @@ namespace UnityEngine {
 		internal List<Component> komponente = new List<Component>();
 		bool aktivan = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
@@ -335,7 +334,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
 	}
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform roditelj;
 		internal List<Transform> deca = new List<Transform>();
 		public Vector3 localPosition;
@@ -362,7 +361,6 @@ namespace UnityEngine {
 		public Transform GetChild(int index) { return deca[index]; }
 		public void Translate(float x, float y, float z) { position = position + new Vector3(x, y, z); }
 		public void Translate(Vector3 v) { position = position + v; }
-		public IEnumerator GetEnumerator() { return deca.ToList().GetEnumerator(); }
 	}
 
 	public class Behaviour : Component {
@@ -383,7 +381,6 @@ namespace UnityEngine {
 				}
 			}
 		}
-		public bool isActiveAndEnabled { get { return ukljucen && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine {
@@ -513,12 +510,6 @@ namespace UnityEngine {
 				korutine.Remove(k);
 			}
 		}
-		public void StopCoroutine(Coroutine routine) {
-			if (routine != null) {
-				routine.gotova = true;
-				korutine.Remove(routine);
-			}
-		}
 		public void StopAllCoroutines() {
 			foreach (Coroutine k in korutine) {
 				k.gotova = true;
@@ -534,12 +525,6 @@ namespace UnityEngine {
 		}
 		public void CancelInvoke() {
 			pozivi.Clear();
-		}
-		public bool IsInvoking(string methodName) {
-			return pozivi.Any(p => p.Key == methodName);
-		}
-		public static void print(object message) {
-			Debug.Log(message);
 		}
 	}
 
