@@ -7,11 +7,6 @@ using Xunit;
 
 public class JezikTest : ScenaTest
 {
-    static GameObject Objekat(string ime)
-    {
-        return Scena.Objekti.First(g => g.name == ime);
-    }
-
     static string Ocekivano(string fajl, int i, string jezik)
     {
         XmlDocument d = new XmlDocument();
@@ -26,7 +21,8 @@ public class JezikTest : ScenaTest
     [InlineData(14, "Tajlandski", "Tajlandski")]
     public void JezikMenjaSveNatpise(int indeks, string jezik, string font)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap DugmeSettings send Lokalizacija ChangeLanguageByIndex " + indeks
+        Preskoci();
+        Izvrsi("tap DugmeSettings send Lokalizacija ChangeLanguageByIndex " + indeks
             + " send SubscribeForma PromeniJezikSubscribe send SpikesNatpisi PromeniJezik send PumpNatpisi PromeniJezik");
         Assert.Equal(jezik, PlayerPrefs.GetString("jezik"));
         Text pesma = Objekat("NazivPesme1").GetComponent<Text>();

@@ -10,7 +10,8 @@ public class KamenPapirMakazeTest : ScenaTest
     [Fact]
     public void IgraSeUSobiSedamIVracaUHol()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap PoljubacDugme wait 0.5");
+        Preskoci();
+        Izvrsi("tap PoljubacDugme wait 0.5");
         Assert.True(Aktivan("SobaEkran7"));
         Assert.False(Aktivan("DugmeKuhinja"));
         Izvrsi("tap KamenDugme");
@@ -30,7 +31,8 @@ public class KamenPapirMakazeTest : ScenaTest
     [InlineData("MakazeDugme", 3)]
     public void IshodPratiPravilo(string dugme, int izbor)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap PoljubacDugme wait 0.5");
+        Preskoci();
+        Izvrsi("tap PoljubacDugme wait 0.5");
         Random.InitState(7);
         HashSet<int> vidjeni = new HashSet<int>();
         for (int k = 0; k < 15; k++)

@@ -51,7 +51,8 @@ public class KomunikacijaTest : ScenaTest
     [Fact]
     public void DokSeReklamaPrikazujeDodiriSuBlokirani()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl send Komunikacija ChartboostPrikazan a tap DugmeSettings");
+        Preskoci();
+        Izvrsi("send Komunikacija ChartboostPrikazan a tap DugmeSettings");
         Assert.True(Aktivan("BlokadaChartboost"));
         Assert.False(Aktivan("SettingsEkran"));
         Izvrsi("send Komunikacija ChartboostSklonjen a tap DugmeSettings");

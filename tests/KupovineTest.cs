@@ -3,14 +3,13 @@ using Xunit;
 
 public class KupovineTest : ScenaTest
 {
-    const string Preskoci = "tap DugmmeSkip wait 1.5 tap TryColl ";
-
     [Theory]
     [InlineData("KlupkoDugme", 34)]
     [InlineData("IgraDugme", 33)]
     public void IgraSamoKadJeOtkljucano(string dugme, int animacija)
     {
-        Izvrsi(Preskoci + "tap " + dugme + " wait 0.5");
+        Preskoci();
+        Izvrsi("tap " + dugme + " wait 0.5");
         Assert.True(Aktivan("BuyEkran"));
         Assert.Equal(1, AnimacijaMacke());
         Izvrsi("send Komunikacija Kupljeno tap " + dugme + " wait 0.5");
@@ -22,7 +21,7 @@ public class KupovineTest : ScenaTest
     [Fact]
     public void KupljenoOtkljucavaIZaSledeciPut()
     {
-        Izvrsi(Preskoci);
+        Preskoci();
         Assert.True(Aktivan("ZakljucanoKlupko"));
         Assert.True(Aktivan("ZakljucanaIgra"));
         Izvrsi("send Komunikacija Kupljeno");
@@ -38,7 +37,8 @@ public class KupovineTest : ScenaTest
     [Fact]
     public void UklanjanjeReklamaTekNaOdgovor()
     {
-        Izvrsi(Preskoci + "tap DugmmeBuyFull");
+        Preskoci();
+        Izvrsi("tap DugmmeBuyFull");
         Assert.Contains("KupiInApp(removeAds)", AndroidJavaObject.Pozivi);
         Assert.True(Aktivan("DugmmeBuyFull"));
         Assert.False(PlayerPrefs.HasKey("KupljenInAppRemoveAds"));

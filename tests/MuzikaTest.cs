@@ -4,11 +4,6 @@ using Xunit;
 
 public class MuzikaTest : ScenaTest
 {
-    static void Preskoci()
-    {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
-    }
-
     static glavniEkran Glavni()
     {
         return GameObject.Find("Glavni").GetComponent<glavniEkran>();

@@ -6,7 +6,8 @@ public class NapiciTest : ScenaTest
     [Fact]
     public void VideoDonosiNapitakKojiSePije()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap KovcegDuggme");
+        Preskoci();
+        Izvrsi("tap KovcegDuggme");
         Assert.True(Aktivan("WatchVideoDijalog"));
         Assert.Equal(0f, Time.timeScale);
         Izvrsi("tap WatchDuggme");
@@ -29,7 +30,8 @@ public class NapiciTest : ScenaTest
     [Fact]
     public void BezNapitkaNemaEnergijeNiMinusa()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap DugmePotion tap DugmePotion");
+        Preskoci();
+        Izvrsi("tap DugmePotion tap DugmePotion");
         Assert.Equal(0, PlayerPrefs.GetInt("BrojPotions", -1));
         Assert.Equal(85, PlayerPrefs.GetInt("EnergijaSpavacaSoba"));
         Assert.Equal("0", GameObject.Find("PotionsText").GetComponent<TextMesh>().text);

@@ -5,7 +5,7 @@ public class OcenaTest : ScenaTest
 {
     static void OcenaNaPocetku()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         PlayerPrefs.SetInt("rate", 4);
         PonovoPokreni();
         Assert.True(Aktivan("RateEkran"));
@@ -42,7 +42,7 @@ public class OcenaTest : ScenaTest
     [Fact]
     public void NemaMikrofonNudiOcenuSamoJednom()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         PlayerPrefs.SetInt("rate", 4);
         Izvrsi("send Glavni NemaMikrofon ima");
         Assert.True(Aktivan("RateEkran"));
@@ -60,7 +60,7 @@ public class OcenaTest : ScenaTest
     [InlineData(5, "nema", "Ekran12")]
     public void NemaMikrofonBiraEkran(int rate, string arg, string ekran)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         PlayerPrefs.SetInt("rate", rate);
         Izvrsi("send Glavni NemaMikrofon " + arg);
         Assert.True(Aktivan(ekran));

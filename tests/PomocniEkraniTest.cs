@@ -28,7 +28,8 @@ public class PomocniEkraniTest : ScenaTest
     [InlineData("SestiDeoPiano", 3.6, "SviranjeSoba")]
     public void UputstvoVodiDalje(string dugme, float cekaj, string cilj)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl send KontrolaEkrana UpaliEkran 3");
+        Preskoci();
+        Izvrsi("send KontrolaEkrana UpaliEkran 3");
         Assert.True(Aktivan("HowToPlayEkran"));
         Izvrsi("tap " + dugme + " wait " + cekaj.ToString(System.Globalization.CultureInfo.InvariantCulture));
         Assert.False(Aktivan("HowToPlayEkran"));
@@ -42,7 +43,7 @@ public class PomocniEkraniTest : ScenaTest
     [InlineData("SestiDeoPiano")]
     public void PospanLjubimacOstajeNaUputstvu(string dugme)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         PlayerPrefs.SetInt("EnergijaSpavacaSoba", 10);
         PonovoPokreni();
         Izvrsi("send KontrolaEkrana UpaliEkran 3 tap " + dugme + " wait 3.6");
@@ -57,7 +58,8 @@ public class PomocniEkraniTest : ScenaTest
     [InlineData("key Escape")]
     public void MikrofonEkranUcitavaNivo(string akcija)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl send Komunikacija PrikaziMic prikazi");
+        Preskoci();
+        Izvrsi("send Komunikacija PrikaziMic prikazi");
         Assert.True(Aktivan("MikrofonEkran"));
         Assert.Empty(Application.UcitaniNivoi);
         Izvrsi(akcija);
@@ -78,7 +80,8 @@ public class PomocniEkraniTest : ScenaTest
     [Fact]
     public void IkoniceIgrajIliPreuzmi()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap MoreGamesDugme wait 0.5");
+        Preskoci();
+        Izvrsi("tap MoreGamesDugme wait 0.5");
         Assert.True(Aktivan("MiniGamesEkran"));
         Assert.Equal(1, AndroidPozivi("ProveriDownload"));
         Izvrsi("send MiniGamesEkran PodesiIkonice iddddddddddddddi");

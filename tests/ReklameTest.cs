@@ -15,7 +15,7 @@ public class ReklameTest : ScenaTest
     /// </summary>
     static void Uspavaj(string pre, params string[] instalirano)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         PlayerPrefs.SetInt("EnergijaSpavacaSoba", 10);
         PonovoPokreni();
         AndroidJavaObject.InstaliraniPaketi.UnionWith(instalirano);
@@ -28,7 +28,8 @@ public class ReklameTest : ScenaTest
     [InlineData("key Escape wait 0.3")]
     public void NativeInterstitialPauziraIBlokiraDokSeNeZatvori(string zatvori)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl ad Vest wait 3.5 send Komunikacija NativeAfterInterstitial x wait 0.2");
+        Preskoci();
+        Izvrsi("ad Vest wait 3.5 send Komunikacija NativeAfterInterstitial x wait 0.2");
         Assert.Equal("Vest", Tekst("Headline"));
         Assert.Equal("A native ad", Tekst("Description"));
         Assert.Equal("Install now", Tekst("CallToAction"));

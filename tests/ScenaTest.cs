@@ -34,6 +34,22 @@ public abstract class ScenaTest
         Domacin.Izvrsi(akcije.Split(' ', StringSplitOptions.RemoveEmptyEntries));
     }
 
+    /// <summary>
+    /// The tutorial skipped and the Try screen closed: the hall as the game is played.
+    /// </summary>
+    protected static void Preskoci()
+    {
+        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+    }
+
+    /// <summary>
+    /// An object of the scene by name, active or not.
+    /// </summary>
+    protected static GameObject Objekat(string ime)
+    {
+        return Scena.Objekti.First(g => g.name == ime);
+    }
+
     protected static bool Aktivan(string ime)
     {
         return GameObject.Find(ime) != null;

@@ -5,11 +5,6 @@ using Xunit;
 
 public class SitniDeloviTest : ScenaTest
 {
-    static GameObject Objekat(string ime)
-    {
-        return Scena.Objekti.First(g => g.name == ime);
-    }
-
     [Fact]
     public void EfektiSeGaseNaVremeISlojeviSePostavljaju()
     {
@@ -49,7 +44,7 @@ public class SitniDeloviTest : ScenaTest
     [Fact]
     public void PovratakIzIgricePokazujeMiniIgre()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         kontrolaEkrana.izIgrica = true;
         Objekat("LoaderGame").SetActive(true);
         Izvrsi("send KontrolaEkrana UpaliEkran 2");

@@ -4,11 +4,6 @@ using Xunit;
 
 public class SobeTest : ScenaTest
 {
-    static void Preskoci()
-    {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
-    }
-
     static string[] Sobe()
     {
         return Scena.Objekti.Where(g => g.activeInHierarchy && g.name.StartsWith("SobaEkran")).Select(g => g.name).ToArray();

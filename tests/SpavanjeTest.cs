@@ -8,7 +8,7 @@ public class SpavanjeTest : ScenaTest
     /// </summary>
     static void Energije(int spavanje, int kuhinja, int kupatilo)
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl");
+        Preskoci();
         PlayerPrefs.SetInt("EnergijaSpavacaSoba", spavanje);
         PlayerPrefs.SetInt("EnergijaKuhinja", kuhinja);
         PlayerPrefs.SetInt("EnergijaKupatilo", kupatilo);

@@ -6,7 +6,8 @@ public class ZvukIPodesavanjaTest : ScenaTest
     [Fact]
     public void ZvukSeGasiIPaliIPamti()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap DugmmeSound");
+        Preskoci();
+        Izvrsi("tap DugmmeSound");
         Assert.Equal(0f, AudioListener.volume);
         Assert.True(Aktivan("IkonicaOff"));
         PonovoPokreni();
@@ -23,7 +24,8 @@ public class ZvukIPodesavanjaTest : ScenaTest
     [Fact]
     public void PodesavanjaSeOtvarajuIEscapeZatvara()
     {
-        Izvrsi("tap DugmmeSkip wait 1.5 tap TryColl tap DugmeSettings");
+        Preskoci();
+        Izvrsi("tap DugmeSettings");
         Assert.True(Aktivan("SettingsEkran"));
         Assert.False(Aktivan("GlavniEkran"));
         Izvrsi("key Escape");
