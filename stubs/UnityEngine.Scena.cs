@@ -230,6 +230,10 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in komponente.OfType<MonoBehaviour>().ToList()) {
 				mb.Iskljuci();
 			}
+			// As in Unity, a sound stops with its object.
+			foreach (AudioSource zvuk in komponente.OfType<AudioSource>()) {
+				zvuk.Stop();
+			}
 			foreach (Transform dete in transform.deca.ToList()) {
 				if (dete.gameObject.activeSelf) {
 					dete.gameObject.Iskljuci();

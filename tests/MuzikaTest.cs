@@ -71,6 +71,7 @@ public class MuzikaTest : ScenaTest
         Izvrsi("tap PlayMusicDugme wait 0.5 " + akcija);
         Assert.True(Aktivan("SobaEkran0"));
         Assert.Equal(1, AnimacijaMacke());
+        Assert.Empty(Pesme());
         Izvrsi("wait 22");
         Assert.Equal("Silent Night", Naslov());
         Assert.Empty(Pesme());
