@@ -375,13 +375,14 @@ namespace UnityEngine {
 				if (value == ukljucen) {
 					return;
 				}
-				MonoBehaviour mb = this as MonoBehaviour;
-				if (!value && mb != null && gameObject.activeInHierarchy && mb.probudjen) {
-					Scena.Pozovi(mb, "OnDisable");
-				}
 				ukljucen = value;
-				if (value && mb != null && gameObject.activeInHierarchy && !Scena.Ucitava) {
-					mb.Probudi();
+				MonoBehaviour mb = this as MonoBehaviour;
+				if (mb != null && gameObject.activeInHierarchy && !Scena.Ucitava) {
+					if (value) {
+						mb.Probudi();
+					} else {
+						mb.Onemoguci();
+					}
 				}
 			}
 		}
@@ -422,11 +423,18 @@ namespace UnityEngine {
 			}
 		}
 
-		internal void Iskljuci() {
+		internal void Onemoguci() {
 			if (omogucen) {
 				omogucen = false;
 				Scena.Pozovi(this, "OnDisable");
 			}
+		}
+
+		/// <summary>
+		/// Its object is deactivated: OnDisable, and its coroutines stop.
+		/// </summary>
+		internal void Iskljuci() {
+			Onemoguci();
 			StopAllCoroutines();
 		}
 
@@ -494,7 +502,7 @@ namespace UnityEngine {
 
 		internal void Nastavi(int frejm) {
 			foreach (Coroutine k in korutine.ToList()) {
-				if (k.gotova || !korutine.Contains(k)) {
+				if (k.gotova) {
 					continue;
 				}
 				if (k.posleFrejma >= 0 ? k.posleFrejma < frejm : Time.time >= k.doVremena) {
