@@ -11,16 +11,12 @@ public static class GlavnaScena
 {
     static int celija;
 
-    static GameObject Obj(string ime, Transform roditelj = null, bool aktivan = true)
+    static GameObject Obj(string ime, GameObject roditelj = null, bool aktivan = true)
     {
         GameObject g = new GameObject(ime);
-        g.transform.SetParent(roditelj);
+        g.transform.SetParent(roditelj == null ? null : roditelj.transform);
         g.SetActive(aktivan);
         return g;
-    }
-    static GameObject Obj(string ime, GameObject roditelj, bool aktivan = true)
-    {
-        return Obj(ime, roditelj == null ? null : roditelj.transform, aktivan);
     }
     /// <summary>
     /// A button: a box at the next free place of the grid in the middle of the screen.
@@ -155,7 +151,7 @@ public static class GlavnaScena
         {
             ke.ekrani[i] = Obj(imenaEkrana[i], keGo, i == 4);
         }
-        ke.loaderGame = Obj("LoaderGame", (Transform)null, false);
+        ke.loaderGame = Obj("LoaderGame", null, false);
 
         GameObject ekranHow = ke.ekrani[2];
         howtoplayEkran how = ekranHow.AddComponent<howtoplayEkran>();
@@ -245,9 +241,9 @@ public static class GlavnaScena
         GameObject[] pozadine = new GameObject[13], stanja = new GameObject[13], ekraniSoba = new GameObject[13];
         for (int i = 0; i < 13; i++)
         {
-            pozadine[i] = Obj(i == 1 ? "SpavanjeRoom" : "Pozadina" + i, (Transform)null, i == 0);
-            stanja[i] = Obj("Stanje" + i, (Transform)null, i == 0);
-            ekraniSoba[i] = Obj(i == 8 ? "SviranjeSoba" : "SobaEkran" + i, (Transform)null, false);
+            pozadine[i] = Obj(i == 1 ? "SpavanjeRoom" : "Pozadina" + i, null, i == 0);
+            stanja[i] = Obj("Stanje" + i, null, i == 0);
+            ekraniSoba[i] = Obj(i == 8 ? "SviranjeSoba" : "SobaEkran" + i, null, false);
         }
         ekraniSoba[0].SetActive(true);
         // The bed lies behind the pet: a tap reaches it only while the pet's collider is off.
@@ -330,21 +326,21 @@ public static class GlavnaScena
         Dugme("CloseSviranjeDuggme", klavir);
 
         // Overlays.
-        GameObject buyEkran = Obj("BuyEkran", (Transform)null, false);
-        GameObject tryEkran = Obj("TryEkran", (Transform)null, false);
+        GameObject buyEkran = Obj("BuyEkran", null, false);
+        GameObject tryEkran = Obj("TryEkran", null, false);
         tryEkran.AddComponent<TryEkran>();
         Dugme("TryColl", tryEkran, -2);
-        GameObject pumpEkran = Obj("PumpEkran", (Transform)null, false);
+        GameObject pumpEkran = Obj("PumpEkran", null, false);
         pumpEkran.AddComponent<TryEkran>();
         Dugme("PumpColl", pumpEkran, -2);
-        GameObject noviLevel = Obj("NoviLevelEkran", (Transform)null, false);
+        GameObject noviLevel = Obj("NoviLevelEkran", null, false);
         noviLevel.AddComponent<NoviLevel>();
 
-        GameObject rate2 = Obj("RateEkran2", (Transform)null, false);
+        GameObject rate2 = Obj("RateEkran2", null, false);
         rate2.AddComponent<rate2Ekran>().HUDCamera = hud;
         Dugme("Yes", rate2, -2);
         Dugme("No", rate2, -2);
-        GameObject rate = Obj("RateEkran", (Transform)null, false);
+        GameObject rate = Obj("RateEkran", null, false);
         rateEkran rateE = rate.AddComponent<rateEkran>();
         rateE.HUDCamera = hud;
         rateE.EkranRate2 = rate2;
@@ -353,13 +349,13 @@ public static class GlavnaScena
             Dugme(ime, rate, -2);
         }
 
-        GameObject watch = Obj("WatchVideoDijalog", (Transform)null, false);
+        GameObject watch = Obj("WatchVideoDijalog", null, false);
         WatchVideoDijalog watchD = watch.AddComponent<WatchVideoDijalog>();
         watchD.HUDCamera = hud;
         watchD.pustiZvuk = kontrolaZvuka;
         Dugme("WatchDuggme", watch, -2);
         Dugme("WatchVideoCloseDuggme", watch, -2);
-        GameObject watched = Obj("WatchedVideoDijalog", (Transform)null, false);
+        GameObject watched = Obj("WatchedVideoDijalog", null, false);
         WatchedVideoDijalog watchedD = watched.AddComponent<WatchedVideoDijalog>();
         watchedD.HUDCamera = hud;
         watchedD.pustiZvuk = kontrolaZvuka;
@@ -367,7 +363,7 @@ public static class GlavnaScena
         Dugme("WatchVideoCloseDuggme", watched, -2);
 
         // The sleep bubble: the native ad or a sibling game (0 masha, 1 lui, 2 emmablast, 3 oscar, 4 emma).
-        GameObject mehur = Obj("NativeAdBubble", (Transform)null, false);
+        GameObject mehur = Obj("NativeAdBubble", null, false);
         PrikaziReklamuSleep bubble = mehur.AddComponent<PrikaziReklamuSleep>();
         bubble.HudCamera = hud;
         bubble.oblacici = new[] { Obj("Oblacic1", mehur).transform, Obj("Oblacic2", mehur).transform };
@@ -387,7 +383,7 @@ public static class GlavnaScena
         }
 
         // The native interstitial.
-        GameObject inter = Obj("NativeInterstitial", (Transform)null, false);
+        GameObject inter = Obj("NativeInterstitial", null, false);
         native_ad_calculations nac = inter.AddComponent<native_ad_calculations>();
         nac.NativeAdCamera = hud;
         nac.canvasRect = Obj("CanvasNative", inter).AddComponent<RectTransform>();
@@ -413,16 +409,16 @@ public static class GlavnaScena
         kom.descriptionObject = nac.native_ad_description.gameObject;
 
         // The microphone screen and Komunikacija's dialogs.
-        GameObject micDijalog = Obj("MikrofonEkran", (Transform)null, false);
+        GameObject micDijalog = Obj("MikrofonEkran", null, false);
         mikrofonEkran micE = micDijalog.AddComponent<mikrofonEkran>();
         micDijalog.AddComponent<AudioSource>();
         micE.dugme = Zvuk(Dugme("OKDugme", micDijalog, -2), 0.2f);
         kom.micDijalog = micDijalog;
-        kom.xmlMic = Obj("XmlMic", (Transform)null, false);
-        kom.blokadazbogChartboost = Obj("BlokadaChartboost", (Transform)null, false);
-        kom.loader = Obj("Loader", (Transform)null, false);
-        kom.mikrofonEkranAndroid = Obj("MikrofonEkranAndroid", (Transform)null, false);
-        kom.mikrofonEkranAndroid2 = Obj("MikrofonEkranAndroid2", (Transform)null, false);
+        kom.xmlMic = Obj("XmlMic", null, false);
+        kom.blokadazbogChartboost = Obj("BlokadaChartboost", null, false);
+        kom.loader = Obj("Loader", null, false);
+        kom.mikrofonEkranAndroid = Obj("MikrofonEkranAndroid", null, false);
+        kom.mikrofonEkranAndroid2 = Obj("MikrofonEkranAndroid2", null, false);
 
         // The mini games' own parts that this scene shows: their labels and effects.
         GameObject spikes = Obj("SpikesNatpisi");
@@ -440,8 +436,8 @@ public static class GlavnaScena
         xp.thaiFont = tajlandski;
         xp.Tekstovi = new[] { Natpis("PumpTekst0", pump) };
         GameObject hudPauza = Obj("HudPauza");
-        Obj("SmashKraj", (Transform)null, false).AddComponent<GasiHUDSmash>().hudPauza = hudPauza;
-        GameObject zvezdice = Obj("Zvezdice", (Transform)null, false);
+        Obj("SmashKraj", null, false).AddComponent<GasiHUDSmash>().hudPauza = hudPauza;
+        GameObject zvezdice = Obj("Zvezdice", null, false);
         zvezdice.AddComponent<ParticleSystem>();
         zvezdice.AddComponent<Renderer>();
         zvezdice.AddComponent<ZvezdiceEfekti>();
@@ -473,8 +469,8 @@ public static class GlavnaScena
         g.SobePozadine = pozadine;
         g.AktivnaStanja = stanja;
         g.SobeDugmiciEkrani = ekraniSoba;
-        g.SobeTutorijali = Niz("Hint", 14, (GameObject)null);
-        g.rukaPokazivac = Niz("Ruka", 6, (GameObject)null);
+        g.SobeTutorijali = Niz("Hint", 14, null);
+        g.rukaPokazivac = Niz("Ruka", 6, null);
         g.dugmeSkipTutorijal = skip;
         g.ZatamniSpavanje = Obj("ZatamniSpavanje", pozadine[1], false);
         g.SvetloEfekat = Obj("SvetloEfekat", pozadine[1]);
@@ -489,16 +485,16 @@ public static class GlavnaScena
         g.Pokloni = new GameObject[0];
         g.naocare = Niz("Naocare", 3, mackaGo);
         g.Odelo = new Material();
-        g.PetMe = Obj("PetMe", (Transform)null, false);
+        g.PetMe = Obj("PetMe", null, false);
         g.RateEkran = rate;
-        g.OblacicGladnaMacka = Obj("OblacicGladnaMacka", (Transform)null, false);
-        g.Poljubac = Obj("Poljubac", (Transform)null, false);
-        g.poklonKutija = Obj("PoklonKutija", (Transform)null, false);
-        g.Leptir = Obj("Leptir", (Transform)null, false);
-        g.NewItem = Obj("NewItem", (Transform)null, false);
+        g.OblacicGladnaMacka = Obj("OblacicGladnaMacka", null, false);
+        g.Poljubac = Obj("Poljubac", null, false);
+        g.poklonKutija = Obj("PoklonKutija", null, false);
+        g.Leptir = Obj("Leptir", null, false);
+        g.NewItem = Obj("NewItem", null, false);
         g.NewItem.AddComponent<UgasiSeNaVreme>().vreme = 2f;
-        g.RukaLampa = Obj("RukaLampa", (Transform)null, false);
-        g.RukaSundjer = Obj("RukaSundjer", (Transform)null, false);
+        g.RukaLampa = Obj("RukaLampa", null, false);
+        g.RukaSundjer = Obj("RukaSundjer", null, false);
         g.DressUpEkran = ekraniSoba[2];
         g.ikonicaKamera = Obj("IkonicaKamera", hudGo);
         g.ikonicaKamera.AddComponent<SpriteRenderer>();
