@@ -132,7 +132,7 @@ public static class Domacin
     }
 
     /// <summary>
-    /// Plays the actions of a command line; returns where it stopped.
+    /// Plays the actions of a command line, one after another.
     /// </summary>
     public static void Izvrsi(IList<string> akcije)
     {

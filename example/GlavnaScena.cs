@@ -137,6 +137,7 @@ public static class GlavnaScena
         MicControlC mic = slushanje.AddComponent<MicControlC>();
         mic.mixer = new UnityEngine.Audio.AudioMixer();
         mic.SlushanjeSkripta = slushanje.AddComponent<slusanjeIsmaranje>();
+        macka.Slushanje = slushanje;
 
         // The splash, with the loader on it.
         GameObject splash = Obj("Splash");
@@ -146,7 +147,7 @@ public static class GlavnaScena
         GameObject keGo = Obj("KontrolaEkrana");
         kontrolaEkrana ke = keGo.AddComponent<kontrolaEkrana>();
         ke.ekrani = new GameObject[12];
-        string[] imenaEkrana = { "Ekran1", "Ekran2", "HowToPlayEkran", "MiniGamesEkran", "GlavniEkran", "Ekran6", "SettingsEkran", "Ekran8", "Ekran9", "Ekran10", "Ekran11", "Ekran12" };
+        string[] imenaEkrana = { "Ekran1", "Ekran2", "HowToPlayEkran", "MiniGamesEkran", "GlavniEkran", "RateEkran", "SettingsEkran", "Ekran8", "Ekran9", "Ekran10", "Ekran11", "Ekran12" };
         for (int i = 0; i < 12; i++)
         {
             ke.ekrani[i] = Obj(imenaEkrana[i], keGo, i == 4);
@@ -180,7 +181,9 @@ public static class GlavnaScena
         ikonice.DecaIkonicePlay = new GameObject[igre.Length];
         for (int i = 0; i < igre.Length; i++)
         {
-            GameObject igra = Dugme(igre[i], i % 2 == 0 ? mini.levoIspodNative.gameObject : mini.desnoIspodNative.gameObject, -1);
+            // Two columns of rows 0.6 apart, below the grid: the right-hand holder moves 2.72 to the right, so both start at -1.36.
+            GameObject igra = Dugme(igre[i], i % 2 == 0 ? mini.levoIspodNative.gameObject : mini.desnoIspodNative.gameObject,
+                new Vector3(-1.36f, 2.1f - i / 2 * 0.6f, -1));
             ikonice.DecaIkonice[i] = Obj("Download" + i, igra);
             ikonice.DecaIkonicePlay[i] = Obj("Play" + i, igra, false);
         }
@@ -246,6 +249,9 @@ public static class GlavnaScena
             ekraniSoba[i] = Obj(i == 8 ? "SviranjeSoba" : "SobaEkran" + i, null, false);
         }
         ekraniSoba[0].SetActive(true);
+        // Settings open only from the hall, whose room buttons they are among: Escape closes them with
+        // UkljuciSobu(prethodnaSoba), and only the hall switches back to screen 5.
+        dugmiciLevo[11].transform.SetParent(ekraniSoba[0].transform);
         // The bed lies behind the pet: a tap reaches it only while the pet's collider is off.
         GameObject krevet = Dugme("Krevet", pozadine[1], new Vector3(0.13f, -0.04f, 3f));
         kolajder.size = new Vector3(0.6f, 0.6f, 0.2f);
@@ -340,7 +346,8 @@ public static class GlavnaScena
         rate2.AddComponent<rate2Ekran>().HUDCamera = hud;
         Dugme("Yes", rate2, -2);
         Dugme("No", rate2, -2);
-        GameObject rate = Obj("RateEkran", null, false);
+        // In ekrani (screen 6), so that switching to screen 5 on Escape closes it.
+        GameObject rate = ke.ekrani[5];
         rateEkran rateE = rate.AddComponent<rateEkran>();
         rateE.HUDCamera = hud;
         rateE.EkranRate2 = rate2;
@@ -425,6 +432,8 @@ public static class GlavnaScena
         XMLSpikes xs = spikes.AddComponent<XMLSpikes>();
         xs.Normalan = standardni;
         xs.thaiFont = tajlandski;
+        xs.NormalanMat = obican;
+        xs.ThaiMat = tajMaterijal;
         xs.Tekstovi = new TextMesh[5];
         for (int i = 0; i < 5; i++)
         {
@@ -434,6 +443,8 @@ public static class GlavnaScena
         XMLPump xp = pump.AddComponent<XMLPump>();
         xp.Normalan = standardni;
         xp.thaiFont = tajlandski;
+        xp.NormalanMat = obican;
+        xp.ThaiMat = tajMaterijal;
         xp.Tekstovi = new[] { Natpis("PumpTekst0", pump) };
         GameObject hudPauza = Obj("HudPauza");
         Obj("SmashKraj", null, false).AddComponent<GasiHUDSmash>().hudPauza = hudPauza;

@@ -31,6 +31,7 @@ public class KontrolaMacke : MonoBehaviour
     public Collider KolajderMacke;
     public GameObject Prljavstina;
     public GameObject[] slotovi;
+    public GameObject Slushanje;
 
     public void PremiumAnimacije(int anim)
     {
@@ -47,9 +48,13 @@ public class KontrolaMacke : MonoBehaviour
     {
         KolajderMacke.enabled = true;
     }
+    /// <summary>
+    /// The way back from the piano and the music room: the piano also turned the listening off.
+    /// </summary>
     public void OmoguciKlik2()
     {
         KolajderMacke.enabled = true;
+        Slushanje.SetActive(true);
     }
     /// <summary>
     /// Hunger is shown first, then the wish for a bath, otherwise a plain no.

@@ -34,19 +34,14 @@ public class JezikTest : ScenaTest
         Assert.Equal(Ocekivano("MiniGames/" + jezik + "Interfejs", 39, jezik), natpisi[1].text);
         Assert.Equal(Ocekivano("MiniGames/" + jezik + "Interfejs", 71, jezik), natpisi[2].text);
         Assert.All(natpisi, n => Assert.Equal(font, n.font.name));
-    }
-
-    [Theory]
-    [InlineData("\u0628", "\uFE8F")]
-    [InlineData("\u0628\u0628", "\uFE90\uFE91")]
-    [InlineData("\u0628\u0628\u0628", "\uFE90\uFE92\uFE91")]
-    [InlineData("\u062F\u0628", "\uFE8F\uFEA9")]
-    [InlineData("\u0644\u0627", "\uFEFB")]
-    [InlineData("\u0628\u0644\u0627", "\uFEFC\uFE91")]
-    [InlineData("Score 10", "Score 10")]
-    public void ArapskaSlovaSeSpajajuIObrcu(string tekst, string oblik)
-    {
-        Assert.Equal(oblik, ArabicFixer.Fix(tekst));
+        xmlParserSubscribe forma = Objekat("SubscribeForma").GetComponent<xmlParserSubscribe>();
+        Material materijal = jezik == "Tajlandski" ? forma.taiMaterijal : forma.ObicanFontMaterijal;
+        Assert.All(natpisi, n => Assert.Same(materijal, n.GetComponent<Renderer>().material));
+        if (jezik == "Arapski")
+        {
+            // "النقاط": the letters in their joined forms, right to left.
+            Assert.Equal("\uFEC1\uFE8E\uFED8\uFEE8\uFEDF\uFE8D", natpisi[1].text);
+        }
     }
 
     [Fact]

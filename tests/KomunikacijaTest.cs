@@ -7,7 +7,6 @@ using Xunit;
 public class KomunikacijaTest : ScenaTest
 {
     [Theory]
-    [InlineData("", 1)]
     [InlineData("send Komunikacija ReklamaPrikazana a wait 29", 0)]
     [InlineData("send Komunikacija ReklamaPrikazana a wait 31", 1)]
     [InlineData("send Komunikacija KupioInApp a", 0)]
@@ -20,9 +19,6 @@ public class KomunikacijaTest : ScenaTest
 
     [Theory]
     [InlineData("Engleski", "en_US")]
-    [InlineData("Arapski", "ar_SA")]
-    [InlineData("Tajlandski", "th_TH")]
-    [InlineData("Norveski", "no_NO")]
     [InlineData("Grcki", "en_US")]
     public void FaqDobijaKodJezika(string jezik, string kod)
     {

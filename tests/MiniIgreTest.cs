@@ -33,11 +33,12 @@ public class MiniIgreTest : ScenaTest
         Izvrsi(Otvori);
         Assert.True(Aktivan("MiniGamesEkran"));
         Assert.True(PlayerPrefs.HasKey("nekadPokusaoLogIN"));
-        Izvrsi("tap JumpIgra tap LuiIgra");
+        Izvrsi("tap JumpIgra tap OscarIgra tap LuiIgra");
         Assert.Equal(new[] { 6 }, Application.UcitaniNivoi);
         Assert.Contains("UcitajReklame(Jumping)", AndroidJavaObject.Pozivi);
         Assert.Contains("FlurryLog(PocetakIgrice:6dogJump)", AndroidJavaObject.Pozivi);
         Assert.Contains("OtvoriIgricu(LuiIgra)", AndroidJavaObject.Pozivi);
+        Assert.Contains("OtvoriIgricu(OscarIgra)", AndroidJavaObject.Pozivi);
         Izvrsi("tap MiniDuugmmeClose");
         Assert.True(Aktivan("GlavniEkran"));
         Assert.False(Aktivan("MiniGamesEkran"));
@@ -82,6 +83,9 @@ public class MiniIgreTest : ScenaTest
         Izvrsi("ad Inter ad Mini wait 3.5 " + Otvori);
         Assert.Equal("Mini", GameObject.Find("TitleMiniGames").GetComponent<UnityEngine.UI.Text>().text);
         Assert.Equal("Install now", GameObject.Find("CtaMiniGames").GetComponent<UnityEngine.UI.Text>().text);
+        Izvrsi("tap OscarIgra");
+        Assert.Contains("OtvoriIgricu(OscarIgra)", AndroidJavaObject.Pozivi);
+        Assert.Empty(Application.UcitaniNivoi);
         Izvrsi("tap nativeAdDugme");
         Assert.False(Aktivan("NativeMiniGames"));
         Assert.Equal(8.7f, miniGamesEkran.GranicaGore);

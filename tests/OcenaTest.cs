@@ -40,6 +40,15 @@ public class OcenaTest : ScenaTest
     }
 
     [Fact]
+    public void EscapeZatvaraOcenu()
+    {
+        OcenaNaPocetku();
+        Izvrsi("key Escape");
+        Assert.False(Aktivan("RateEkran"));
+        Assert.True(Aktivan("GlavniEkran"));
+    }
+
+    [Fact]
     public void NemaMikrofonNudiOcenuSamoJednom()
     {
         Preskoci();

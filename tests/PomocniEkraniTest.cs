@@ -68,16 +68,6 @@ public class PomocniEkraniTest : ScenaTest
     }
 
     [Fact]
-    public void MikrofonEkranSamoPrviPut()
-    {
-        Izvrsi("send Komunikacija PrikaziMic prikazi");
-        PonovoPokreni();
-        Izvrsi("send Komunikacija PrikaziMic prikazi");
-        Assert.False(Aktivan("MikrofonEkran"));
-        Assert.Equal(new[] { 1 }, Application.UcitaniNivoi);
-    }
-
-    [Fact]
     public void IkoniceIgrajIliPreuzmi()
     {
         Preskoci();

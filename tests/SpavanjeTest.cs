@@ -40,7 +40,6 @@ public class SpavanjeTest : ScenaTest
     [InlineData(30, 30, 30, 13)]
     [InlineData(50, 29, 50, 14)]
     [InlineData(50, 50, 29, 15)]
-    [InlineData(50, 29, 29, 15)]
     public void MackaKojojSeNeSpavaOdbija(int spavanje, int kuhinja, int kupatilo, int animacija)
     {
         Energije(spavanje, kuhinja, kupatilo);

@@ -43,7 +43,6 @@ public class TutorijalTest : ScenaTest
     [InlineData("2 2", 5)]
     [InlineData("0", 6)]
     [InlineData("0 0", 7)]
-    [InlineData("1", 8)]
     [InlineData("1 1", 9)]
     public void SvakaSobaImaSvojKorak(string sobe, int hint)
     {

@@ -32,5 +32,8 @@ public class ZvukIPodesavanjaTest : ScenaTest
         Assert.False(Aktivan("SettingsEkran"));
         Assert.True(Aktivan("GlavniEkran"));
         Assert.Empty(Debug.Greske);
+        // Outside the hall Escape could not close them: they open only from the hall.
+        Izvrsi("tap DugmeKuhinja");
+        Assert.Throws<System.ArgumentException>(() => Izvrsi("tap DugmeSettings"));
     }
 }

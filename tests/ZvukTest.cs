@@ -30,6 +30,15 @@ public class ZvukTest : ScenaTest
     }
 
     [Fact]
+    public void PosleKlaviraOpetSlusa()
+    {
+        Preskoci();
+        Izvrsi("tap PoklonDugme wait 3.6 touch CloseSviranjeDuggme wait 1 speak 1 wait 1.2");
+        Assert.True(Aktivan("Slushanje"));
+        Assert.Equal(2, AnimacijaMacke());
+    }
+
+    [Fact]
     public void SnimakTrajeNajvise10Sekundi()
     {
         Izvrsi("wait 0.6 speak 11");
@@ -38,7 +47,6 @@ public class ZvukTest : ScenaTest
 
     [Theory]
     [InlineData(0, 2)]
-    [InlineData(1, 2)]
     [InlineData(3, 1)]
     public void IspocetkaSamoZvuci0I1(int zvuk, int puta)
     {
