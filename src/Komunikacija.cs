@@ -736,9 +736,13 @@ public class Komunikacija : MonoBehaviour {
 	}
 	
 		
+		packageManager.Dispose();
+		ca.Dispose();
+		up.Dispose();
 		if (launchIntent == null){
 			return false;
 		}else{
+			launchIntent.Dispose();
 			return true;
 		}
 	}
@@ -868,6 +872,7 @@ public class Komunikacija : MonoBehaviour {
         if (nativeAd != null)
         {
             nativeAd.Destroy();
+            nativeAd = null;
         }
         adLoader = new AdLoader.Builder("YOUR_NATIVE_INTERSTITIAL_AD_UNIT_ID")
         .ForUnifiedNativeAd()
@@ -906,6 +911,7 @@ public class Komunikacija : MonoBehaviour {
         if (nativeAdMiniGames != null)
         {
             nativeAdMiniGames.Destroy();
+            nativeAdMiniGames = null;
         }
         adLoaderMiniGames = new AdLoader.Builder("YOUR_NATIVE_MINIGAMES_AD_UNIT_ID")
         .ForUnifiedNativeAd()
@@ -942,6 +948,7 @@ public class Komunikacija : MonoBehaviour {
         if (nativeAdBubble != null)
         {
             nativeAdBubble.Destroy();
+            nativeAdBubble = null;
         }
         adLoaderBubble = new AdLoader.Builder("YOUR_NATIVE_BUBBLE_AD_UNIT_ID")
         .ForUnifiedNativeAd()

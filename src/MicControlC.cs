@@ -44,7 +44,9 @@ public class MicControlC : MonoBehaviour {
 	public void Snimaj(){
 		snima=true;
 		Vreme=Time.time;
+		prestaoSnimanje=false;
 
+		StopCoroutine("PocinjeSnimanje");
 		StartCoroutine("PocinjeSnimanje");
 		PozoviOpetProveru();
 	}
@@ -271,6 +273,7 @@ public class MicControlC : MonoBehaviour {
 		if(prestaoSnimanje==false){
 			prestaoSnimanje=true;
 			snima=false;
+			StopCoroutine("Proveravanje");
 			StopMicrophone();
 			Debug.Log("prestani da snimas i pusti ");
 			mixer.SetFloat("pricanjeAtten", 0f);

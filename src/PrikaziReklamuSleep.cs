@@ -92,8 +92,8 @@ public class PrikaziReklamuSleep : MonoBehaviour {
 				UpaliCross (4);
 			} else {
 				// Every promoted game is installed ("nema"), so the bubble has nothing to show and
-				// hides itself.
-				gameObject.SetActive (false);
+				// hides itself once its activation is over.
+				Invoke ("UgasiSe", 0f);
 			}
 		}
 

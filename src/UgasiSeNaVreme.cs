@@ -8,7 +8,8 @@ public class UgasiSeNaVreme : MonoBehaviour {
     public float vreme;
 
     private void OnEnable() {
-        // Each enable schedules a new call; disabling the object does not cancel the pending one.
+        // Each enable schedules a new call in place of the pending one.
+        CancelInvoke("UgasiSe");
         Invoke("UgasiSe", vreme);
     }
 

@@ -947,8 +947,8 @@ public class glavniEkran : MonoBehaviour
             else
             {
                 // A release that started on empty space, or moved off the pressed button, only
-                // closes the song menu while the music room background is shown.
-                if (SobePozadine[6].activeInHierarchy)
+                // closes the song menu while the music room is shown.
+                if (SobeDugmiciEkrani[6].activeInHierarchy)
                 {
                     MeniCarolsGore = true;
                     PadajuciAnim.SetBool("JesteGore", true);

@@ -12,14 +12,15 @@ public class mikrofonEkran : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            // Throws when no microphone is present, because devices[0] is read without a length
-            // check.
-            string device = Microphone.devices[0].ToString();
-            // Starting and immediately ending a 1-second looping 44100 Hz recording before loading
-            // scene 1; Escape and OK take the same path.
-            GetComponent<AudioSource>().clip = Microphone.Start(device, true, 1, 44100);
-            GetComponent<AudioSource>().Stop();
-            Microphone.End(device);
+            // Starting and immediately ending a 1-second looping 44100 Hz recording, when there is
+            // a microphone, before loading scene 1; Escape and OK take the same path.
+            if (Microphone.devices.Length > 0)
+            {
+                string device = Microphone.devices[0].ToString();
+                GetComponent<AudioSource>().clip = Microphone.Start(device, true, 1, 44100);
+                GetComponent<AudioSource>().Stop();
+                Microphone.End(device);
+            }
             Application.LoadLevel(1);
         }
 
@@ -41,10 +42,13 @@ public class mikrofonEkran : MonoBehaviour
                     {
                         Debug.Log("kliknuo ok");
                         dugme.Play();
-                        string device = Microphone.devices[0].ToString();
-                        GetComponent<AudioSource>().clip = Microphone.Start(device, true, 1, 44100);
-                        GetComponent<AudioSource>().Stop();
-                        Microphone.End(device);
+                        if (Microphone.devices.Length > 0)
+                        {
+                            string device = Microphone.devices[0].ToString();
+                            GetComponent<AudioSource>().clip = Microphone.Start(device, true, 1, 44100);
+                            GetComponent<AudioSource>().Stop();
+                            Microphone.End(device);
+                        }
                         Application.LoadLevel(1);
                     }
                 }

@@ -65,10 +65,10 @@ public class rateEkran : MonoBehaviour
                     else if (rez02 == "Happy")
                     {
                         GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
-                        // Step two is activated before this screen hides, so the blocking flag is
-                        // set by rate2Ekran's OnEnable and then cleared by this OnDisable.
-                        EkranRate2.SetActive(true);
+                        // This screen hides before step two is activated, so its OnDisable does not
+                        // clear the blocking flag that rate2Ekran's OnEnable sets.
                         gameObject.SetActive(false);
+                        EkranRate2.SetActive(true);
                     }
                 
                 }

@@ -349,7 +349,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// One device; what it hears comes from the host.
+	/// One device, unless the host takes it away; what it hears comes from the host.
 	/// </summary>
 	public static class Microphone {
 		public static string[] devices = { "Mikrofon" };
@@ -369,7 +369,7 @@ namespace UnityEngine {
 		public static bool IsRecording(string deviceName) { return snimak != null; }
 		public static int GetPosition(string deviceName) { return snimak != null ? 1 : 0; }
 		public static void GetDeviceCaps(string deviceName, out int minFreq, out int maxFreq) { minFreq = 0; maxFreq = 0; }
-		internal static void Vrati() { Glas = 0; snimak = null; }
+		internal static void Vrati() { Glas = 0; snimak = null; devices = new[] { "Mikrofon" }; }
 	}
 
 	namespace SocialPlatforms {

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using ArabicSupport;
@@ -21,6 +22,9 @@ public class JezikTest : ScenaTest
     [InlineData(14, "Tajlandski", "Tajlandski")]
     public void JezikMenjaSveNatpise(int indeks, string jezik, string font)
     {
+        // A device whose decimal separator is a comma still reads the files' "1.25".
+        CultureInfo kultura = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Preskoci();
         Izvrsi("tap DugmeSettings send Lokalizacija ChangeLanguageByIndex " + indeks
             + " send SubscribeForma PromeniJezikSubscribe send SpikesNatpisi PromeniJezik send PumpNatpisi PromeniJezik");
@@ -37,6 +41,8 @@ public class JezikTest : ScenaTest
         xmlParserSubscribe forma = Objekat("SubscribeForma").GetComponent<xmlParserSubscribe>();
         Material materijal = jezik == "Tajlandski" ? forma.taiMaterijal : forma.ObicanFontMaterijal;
         Assert.All(natpisi, n => Assert.Same(materijal, n.GetComponent<Renderer>().material));
+        Assert.Equal(1f, Objekat("SubscribeTekst9").transform.localScale.x, 3);
+        CultureInfo.CurrentCulture = kultura;
         if (jezik == "Arapski")
         {
             // "النقاط": the letters in their joined forms, right to left.

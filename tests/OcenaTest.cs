@@ -18,6 +18,7 @@ public class OcenaTest : ScenaTest
         Izvrsi("tap Happy");
         Assert.False(Aktivan("RateEkran"));
         Assert.True(Aktivan("RateEkran2"));
+        Assert.True(KontrolaMacke.aktivnidodatniekrani);
         Izvrsi("tap Yes");
         Assert.False(Aktivan("RateEkran2"));
         Assert.Equal(1, AndroidPozivi("RateLink"));

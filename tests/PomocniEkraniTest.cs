@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -54,14 +55,17 @@ public class PomocniEkraniTest : ScenaTest
     }
 
     [Theory]
-    [InlineData("tap OKDugme")]
-    [InlineData("key Escape")]
-    public void MikrofonEkranUcitavaNivo(string akcija)
+    [InlineData("tap OKDugme", 1)]
+    [InlineData("key Escape", 1)]
+    [InlineData("tap OKDugme", 0)]
+    [InlineData("key Escape", 0)]
+    public void MikrofonEkranUcitavaNivo(string akcija, int mikrofona)
     {
         Preskoci();
         Izvrsi("send Komunikacija PrikaziMic prikazi");
         Assert.True(Aktivan("MikrofonEkran"));
         Assert.Empty(Application.UcitaniNivoi);
+        Microphone.devices = Microphone.devices.Take(mikrofona).ToArray();
         Izvrsi(akcija);
         Assert.Equal(new[] { 1 }, Application.UcitaniNivoi);
         Assert.Empty(Debug.Greske);

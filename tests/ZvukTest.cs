@@ -43,6 +43,14 @@ public class ZvukTest : ScenaTest
     {
         Izvrsi("wait 0.6 speak 11");
         Assert.Equal(2, AnimacijaMacke());
+        // The voice went on past the limit: the silent second after it must not play it back again.
+        AudioSource izvor = GameObject.Find("Slushanje").GetComponent<AudioSource>();
+        int pokretanja = izvor.Pokretanja;
+        Izvrsi("wait 2");
+        Assert.Equal(pokretanja, izvor.Pokretanja);
+        // The next turn, after the 10 seconds of talk, has the same limit.
+        Izvrsi("wait 7.6 speak 11");
+        Assert.Equal(2, AnimacijaMacke());
     }
 
     [Theory]
