@@ -60,7 +60,7 @@ public class xmlParserSubscribe : MonoBehaviour {
         if (JezikP == "Tajlandski")
             PromeniFontZaTai();
         else if (JezikP != "Tajlandski")
-            VartiObicanFont();
+            VratiObicanFont();
 
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
@@ -96,7 +96,7 @@ public class xmlParserSubscribe : MonoBehaviour {
         } 
     }
 
-    private void VartiObicanFont()
+    private void VratiObicanFont()
     {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
