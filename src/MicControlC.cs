@@ -81,7 +81,7 @@ public class MicControlC : MonoBehaviour {
 		mixer.SetFloat("pricanjeAtten", -80f);
 		
 		// Throws if the device has no microphone.
-		selectedDevice = Microphone.devices[0].ToString();
+		selectedDevice = Microphone.devices[0];
 		GetMicCaps();
 		
 	}	
@@ -106,10 +106,10 @@ public class MicControlC : MonoBehaviour {
 		{
 			for (int i = 0; i < Microphone.devices.Length; i++)
 			{
-				if(GUI.Button(new Rect(left + buttonSpaceLeft * i, top + buttonSpaceTop * i , width, height), Microphone.devices[i].ToString()))
+				if(GUI.Button(new Rect(left + buttonSpaceLeft * i, top + buttonSpaceTop * i , width, height), Microphone.devices[i]))
 				{
 					StopMicrophone();
-					selectedDevice = Microphone.devices[i].ToString();
+					selectedDevice = Microphone.devices[i];
 					GetMicCaps();
 					StartMicrophone();
 					micSelected = true;
@@ -119,7 +119,7 @@ public class MicControlC : MonoBehaviour {
 		
 		if (Microphone.devices.Length < 2 && ! micSelected)
 		{
-			selectedDevice = Microphone.devices[0].ToString();
+			selectedDevice = Microphone.devices[0];
 			GetMicCaps();
 			micSelected = true;
 		}

@@ -16,7 +16,7 @@ public class mikrofonEkran : MonoBehaviour
             // a microphone, before loading scene 1; Escape and OK take the same path.
             if (Microphone.devices.Length > 0)
             {
-                string device = Microphone.devices[0].ToString();
+                string device = Microphone.devices[0];
                 GetComponent<AudioSource>().clip = Microphone.Start(device, true, 1, 44100);
                 GetComponent<AudioSource>().Stop();
                 Microphone.End(device);
@@ -44,7 +44,7 @@ public class mikrofonEkran : MonoBehaviour
                         dugme.Play();
                         if (Microphone.devices.Length > 0)
                         {
-                            string device = Microphone.devices[0].ToString();
+                            string device = Microphone.devices[0];
                             GetComponent<AudioSource>().clip = Microphone.Start(device, true, 1, 44100);
                             GetComponent<AudioSource>().Stop();
                             Microphone.End(device);

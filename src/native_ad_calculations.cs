@@ -189,7 +189,7 @@ public class native_ad_calculations : MonoBehaviour {
 		float ImageHeight = 0;
 		float ImageWidth = 0;
 		
-		if((float)native_ad_largeImage_source.mainTexture.height < (float)native_ad_largeImage_source.mainTexture.width)
+		if(native_ad_largeImage_source.mainTexture.height < native_ad_largeImage_source.mainTexture.width)
 		{
 			// Landscape
 			

@@ -82,7 +82,7 @@ public class uniqueLocalization : MonoBehaviour {
         XmlNode node = document.FirstChild;
         // InvariantCulture keeps "0.8" parsing the same on devices whose locale uses a comma as
         // decimal separator.
-        return float.Parse(node.ChildNodes[index].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+        return float.Parse(node.ChildNodes[index].Attributes[0].Value, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public void ChangeLanguage(string language) {
@@ -117,7 +117,7 @@ public class uniqueLocalization : MonoBehaviour {
         for (int i = 0; i < stringVals.Length; i++) {
             stringVals[i] = node.ChildNodes[i].InnerText;
             // Every entry must have at least one attribute holding a number, or parsing throws.
-            scalingVals[i] = float.Parse(node.ChildNodes[i].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            scalingVals[i] = float.Parse(node.ChildNodes[i].Attributes[0].Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
             for (int i = 0; i < texts.Length; i++) {

@@ -69,7 +69,7 @@ public class xmlParserSubscribe : MonoBehaviour {
             // attribute, scaled by 0.8. For example, an attribute of 1.25 gives a scale of 1.0.
             if (i != 0)
             {
-                f = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                f = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value, System.Globalization.CultureInfo.InvariantCulture);
                 v.x = f;
                 v.y = f;
                 v.z = f;
