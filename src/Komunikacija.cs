@@ -350,21 +350,11 @@ public class Komunikacija : MonoBehaviour {
 		Debug.Log ("salje: "+pom);
 #if UNITY_ANDROID
 		if(!IzUnity){
-			AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			try {
-				AndroidJavaObject context = jc.GetStatic<AndroidJavaObject>("currentActivity");
-				try {
+			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+			{
+				using (AndroidJavaObject context = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+				{
 					context.Call("OtvoriFAQ",pom);
-					
-				} finally {
-					
-					if (context != null) {
-						((IDisposable)context).Dispose();
-					}
-				}  
-			} finally {
-				if (jc != null) {
-					((IDisposable)jc).Dispose();
 				}
 			}
 		}
