@@ -1792,12 +1792,11 @@ public class glavniEkran : MonoBehaviour
         KontrolaMacke.GlavnaSoba = true;
         KontrolaMacke.DaLiJeUDressUPSoba = false;
         PodesiDugmice();
-        int DressUp = 40;
         // These energies are written before PodesiEnergijePrviPut is sent. That receiver may read
         // them right away.
         PlayerPrefs.SetInt("EnergijaSpavacaSoba", 85);
         PlayerPrefs.SetInt("EnergijaSobaIgra", 25);
-        PlayerPrefs.SetInt("EnergijaSobaDress", DressUp);
+        PlayerPrefs.SetInt("EnergijaSobaDress", 40);
         PlayerPrefs.SetInt("EnergijaKuhinja", 45);
         PlayerPrefs.SetInt("EnergijaKupatilo", 65);
            GameObject.Find("Dugmici").SendMessage("PodesiEnergijePrviPut");
